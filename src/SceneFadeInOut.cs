@@ -16,8 +16,7 @@ public class SceneFadeInOut : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(strNextScene == null) {
-			if(sprFader.alpha > 0f)
-				sprFader.alpha -= fadeSpeed * Time.deltaTime;
+			sprFader.alpha = System.Math.Max(0f, sprFader.alpha - fadeSpeed * Time.deltaTime);
 		}
 		else {
 			sprFader.alpha += fadeSpeed * Time.deltaTime;

@@ -132,23 +132,24 @@ namespace UnityEngine {
 			Input.next = null;
 			routines.RemoveAll(r => !r.owner || !r.steps.MoveNext());
 			foreach(MonoBehaviour b in Live())
-				if(b && b.gameObject.activeSelf && !b.awoken) {
+				if(!b.awoken) {
 					b.awoken = true;
 					Call(b, "Awake");
 				}
 			foreach(MonoBehaviour b in Live())
-				if(b && b.gameObject.activeSelf && b.enabled && !b.started) {
+				if(b.enabled && !b.started) {
 					b.started = true;
 					if(Call(b, "Start") is IEnumerator steps && steps.MoveNext())
 						routines.Add((b, steps));
 				}
 			foreach(MonoBehaviour b in Live())
-				if(b && b.gameObject.activeSelf && b.enabled && b.started)
+				if(b.enabled && b.started)
 					Call(b, "Update");
 			SceneManagement.SceneManager.EndOfFrame();
 		}
 
-		static List<MonoBehaviour> Live () { return all.OfType<MonoBehaviour>().ToList(); }
+		// The behaviours of this moment, each checked as it is reached: a call may destroy or hide the next.
+		static IEnumerable<MonoBehaviour> Live () { return all.OfType<MonoBehaviour>().ToList().Where(b => b && b.gameObject.activeSelf); }
 
 		static object Call (MonoBehaviour b, string method) {
 			return b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(b, null);

@@ -140,10 +140,12 @@ public class AdsManager : SingletonBehaviour<AdsManager>
 		Debug.Log("InterAds Close");
 		if(EnableAdmobInter && ReferenceEquals(sender,contentAds)) {
 
+			contentAds.Destroy();
 			contentAds = new GoogleMobileAds.Api.InterstitialAd(AdmobAndroidInter);
 			contentAds.LoadAd(adsReqInter);
 
 			contentAds.OnAdClosed += AdsClosedInters;
+			contentAds.OnAdFailedToLoad+= AdsClosedInters;
 		}
 		showOthesAds();
 	}
@@ -213,6 +215,7 @@ public class AdsManager : SingletonBehaviour<AdsManager>
 	void AdsClosedBanner(object sender, EventArgs e) {
 		Debug.Log("BannerAds Close");
 		if(ReferenceEquals(sender,bannerAds)) {
+			bannerAds.Destroy();
 			bannerAds = new BannerView(AdmobAndroidBanner, AdSize.SmartBanner, AdPosition.Bottom);
 			bannerAds.LoadAd(adsReqBanner);
 			

@@ -26,8 +26,14 @@ public class SceneManage : MonoBehaviour {
 	public string strMoreApp;
 	public string strRateUs;
 
+	private static SceneManage objKept;	//the one kept across scenes
+
 	void Awake() {
-		// Kept across scenes to carry the chosen article and the coin count.
+		// Kept across scenes to carry the chosen article and the coin count; a Title loaded again
+		// brings its own, wired to its buttons, which takes the place of the one kept before.
+		if(objKept && objKept != this)
+			DestroyImmediate(objKept.gameObject);
+		objKept = this;
 		DontDestroyOnLoad(this);
 		// Returns 0 when the key is absent, so a first run starts with no coins.
 		coins = PlayerPrefs.GetInt("coins");

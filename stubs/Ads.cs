@@ -31,6 +31,7 @@ namespace GoogleMobileAds.Api {
 			loaded = false;
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
 		}
+		public void Destroy () { loaded = false; }
 	}
 
 	public class BannerView {
@@ -39,6 +40,7 @@ namespace GoogleMobileAds.Api {
 		public BannerView (string adUnitId, AdSize adSize, AdPosition position) { }
 		public void LoadAd (AdRequest request) { }
 		public void Show () { Console.WriteLine("ad: AdMob banner"); }
+		public void Destroy () { }
 
 		// Stand-in only: the user comes back from the banner's ad.
 		public void Close () { OnAdClosed?.Invoke(this, EventArgs.Empty); }

@@ -36,6 +36,19 @@ public class Rules {
 	}
 
 	[Fact]
+	public void J7_TitleLoadedAgainKeepsOnlyItsOwnSceneManage () {
+		SceneManage kept = new GameObject("SceneManage").AddComponent<SceneManage>();
+		kept.enabled = false;	//awoken only; Start needs the scene
+		Engine.Frame();
+		SceneManage loaded = new GameObject("SceneManage").AddComponent<SceneManage>();
+		loaded.enabled = false;
+		Engine.Frame();
+		Assert.False(kept);
+		Assert.True(loaded);
+		UnityEngine.Object.DestroyImmediate(loaded);
+	}
+
+	[Fact]
 	public void J10_BannerLoadsAgainAfterItCloses () {
 		AdsManager ads = new GameObject("AdsManager").AddComponent<AdsManager>();
 		ads.EnableAdmobBanner = true;

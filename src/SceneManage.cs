@@ -31,7 +31,7 @@ public class SceneManage : MonoBehaviour {
 	void Awake() {
 		// Kept across scenes to carry the chosen article and the coin count; a Title loaded again
 		// brings its own, wired to its buttons, which takes the place of the one kept before.
-		if(objKept && objKept != this)
+		if(objKept)
 			DestroyImmediate(objKept.gameObject);
 		objKept = this;
 		DontDestroyOnLoad(this);

@@ -28,36 +28,36 @@ public class Jobs {
 	}
 
 	[Fact]
-	public void J1_TitleSetsUpAdsShowsBannerAndFadesIn () {
+	public void TitleSetsUpAdsShowsBannerAndFadesIn () {
 		string output = Run("", "--admob");
 		Assert.Equal("Facebook interstitial, AdMob banner", Ads(output));
 		Assert.StartsWith("Title ==", Screens(output).Single());
 	}
 
 	[Fact]
-	public void J2_StartShowsFullScreenAdAndLoadsMenu () {
+	public void StartShowsFullScreenAdAndLoadsMenu () {
 		string[] screens = Screens(Run("start\n", "--admob"));
 		Assert.Equal("AdMob interstitial, Facebook interstitial", Ads(screens[0]));
 		Assert.StartsWith("Menu1 ==", screens[1]);
 	}
 
 	[Fact]
-	public void J3_ArticlesSlideIntoTwoColumnsWithLockOnLockedOnly () {
+	public void ArticlesSlideIntoTwoColumnsWithLockOnLockedOnly () {
 		Assert.Contains("1 A Cup of Tea at (-100, 0)\n2 Bread at Home at (100, 0)\n3 City Gardens [locked] at (-100, -200)\n", Run("start\n"));
 	}
 
 	[Fact]
-	public void J4_OpenShowsImageHeadlineAndText () {
+	public void OpenShowsImageHeadlineAndText () {
 		Assert.StartsWith("Content ==\nimage: A Cup of Tea\nA Cup of Tea\nWarm the pot first", Screens(Run("start\nopen 1\n")).Last());
 	}
 
 	[Fact]
-	public void J5_BackReturnsToMenu () {
+	public void BackReturnsToMenu () {
 		Assert.StartsWith("Menu1 ==", Screens(Run("start\nopen 1\nmenu\n")).Last());
 	}
 
 	[Fact]
-	public void J6_YesSpendsCoinToUnlockAndNoClosesDialog () {
+	public void YesSpendsCoinToUnlockAndNoClosesDialog () {
 		string[] screens = Screens(Run("start\nopen 3\nyes\nno\n"));
 		Assert.Contains("[locked]", screens[2]);
 		Assert.Contains("dialog: Coins : 0", screens[2]);
@@ -73,26 +73,26 @@ public class Jobs {
 	}
 
 	[Fact]
-	public void J7_CoinsAddUpAndAreSavedForANewSceneManage () {
+	public void CoinsAddUpAndAreSavedForANewSceneManage () {
 		string[] screens = Screens(Run("coin\nstart\nescape\ncoin\n"));
 		Assert.Contains("coin label: Coins : 1", screens[1]);
 		Assert.Contains("coin label: Coins : 2", screens[4]);
 	}
 
 	[Fact]
-	public void J8_EscapeReturnsToTitleFromMenuOnly () {
+	public void EscapeReturnsToTitleFromMenuOnly () {
 		string[] screens = Screens(Run("escape\nstart\nopen 1\nescape\nmenu\nescape\n"));
 		Assert.Equal("Title Title Menu1 Content Content Menu1 Title", string.Join(" ", screens.Select(s => s.Split(' ')[0])));
 	}
 
 	[Fact]
-	public void J9_LinksOpenAndEmptyLinksDoNothing () {
+	public void LinksOpenAndEmptyLinksDoNothing () {
 		Assert.Contains("open URL: http://more.test\n== Title ==\ncoin label: \nopen URL: http://rate.test\n", Run("more\nrate\n", "--more", "http://more.test", "--rate", "http://rate.test"));
 		Assert.DoesNotContain("open URL", Run("more\nrate\n"));
 	}
 
 	[Fact]
-	public void J10_AdNetworksTakeTurnsAndReload () {
+	public void AdNetworksTakeTurnsAndReload () {
 		// Guide mode; Title loaded again keeps one AdsManager, so the escape shows no more ads.
 		Assert.Equal("Unity Ads video, Chartboost interstitial, Unity Ads video, Chartboost interstitial, Chartboost interstitial, Unity Ads video, Chartboost interstitial",
 			Ads(Run("start\nopen 3\nno\nopen 3\nescape\n", "--guide")));

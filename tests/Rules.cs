@@ -10,7 +10,7 @@ using Xunit;
 public class Rules {
 
 	[Fact]
-	public void J3_GridWithNoColumnLimitGivesEachArticleItsOwnRow () {
+	public void GridWithNoColumnLimitGivesEachArticleItsOwnRow () {
 		Transform grid = new GameObject("Grid").AddComponent<UIGrid>().transform;
 		DataContent[] items = new DataContent[3];
 		for(int i = 0; i < 3; i++) {
@@ -28,7 +28,7 @@ public class Rules {
 	}
 
 	[Fact]
-	public void J6_UseCoinBeyondTheBalanceLeavesIt () {
+	public void UseCoinBeyondTheBalanceLeavesIt () {
 		SceneManage sceneManage = new GameObject("SceneManage").AddComponent<SceneManage>();
 		sceneManage.UseCoin(1);
 		Assert.Equal(0, sceneManage.GetCoin());
@@ -36,7 +36,7 @@ public class Rules {
 	}
 
 	[Fact]
-	public void J7_TitleLoadedAgainKeepsOnlyItsOwnSceneManage () {
+	public void TitleLoadedAgainKeepsOnlyItsOwnSceneManage () {
 		SceneManage kept = new GameObject("SceneManage").AddComponent<SceneManage>();
 		kept.enabled = false;	//awoken only; Start needs the scene
 		Engine.Frame();
@@ -49,7 +49,7 @@ public class Rules {
 	}
 
 	[Fact]
-	public void J10_BannerLoadsAgainAfterItCloses () {
+	public void BannerLoadsAgainAfterItCloses () {
 		AdsManager ads = new GameObject("AdsManager").AddComponent<AdsManager>();
 		ads.EnableAdmobBanner = true;
 		Engine.Frame();

@@ -93,7 +93,7 @@ public class DataContent : MonoBehaviour {
 				sceneManage.objDataContent = this.gameObject;
 
 				// A locked item opens the unlock dialog and also requests an ad.
-				SingletonBehaviour<AdsManager>.instance.showOthesAds();
+				AdsManager.instance.showOthesAds();
 			}
 			else {
 			

@@ -44,7 +44,7 @@ public class SceneManage : MonoBehaviour {
 		InitSceneFader();
 		InitDialog();
 
-		SingletonBehaviour<AdsManager>.instance.ShowBannerAds();
+		AdsManager.instance.ShowBannerAds();
 	}
 	
 	// Update is called once per frame
@@ -82,7 +82,7 @@ public class SceneManage : MonoBehaviour {
 		if(objScreenFader) {
 			// A full-screen ad is requested only when leaving Title.
 			if(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name=="Title") {
-				SingletonBehaviour<AdsManager>.instance.showAdmob();
+				AdsManager.instance.showAdmob();
 			}
 			objScreenFader.EndFade(strNextScene);
 		}
